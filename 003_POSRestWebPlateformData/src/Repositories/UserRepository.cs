@@ -1,0 +1,14 @@
+using POSRestWebPlateform.Data.Infrastructure;
+using POSRestWebPlateform.Model;
+
+namespace POSRestWebPlateform.Data.Repositories
+{
+    /// <summary>
+    /// User repository; all operations come from RepositoryBase&lt;User&gt; unchanged.
+    /// </summary>
+    public class UserRepository : RepositoryBase<User>, IUserRepository
+    {
+       public UserRepository(IDbFactory dbFactory) : base(dbFactory)
+       { }
+    }
+}
