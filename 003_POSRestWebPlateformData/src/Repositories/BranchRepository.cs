@@ -3,6 +3,10 @@ using POSRestWebPlateform.Model;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IBranchRepository : IRepository<Branch>
+    {
+    }
+
     /// <summary>
     /// Branch repository; everything it does comes from RepositoryBase, built on the given factory.
     /// </summary>

@@ -6,6 +6,11 @@ using System.Linq;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IDailySaleRepository : IRepository<DailySale>
+    {
+        IEnumerable<DailySale> GetByBranchNDateRange(int BranchId, DateTime From, DateTime? To);
+    }
+
     public class DailySaleRepository : RepositoryBase<DailySale>, IDailySaleRepository
     {
         public DailySaleRepository(IDbFactory dbFactory) : base(dbFactory)

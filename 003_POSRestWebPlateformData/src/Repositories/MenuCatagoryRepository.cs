@@ -3,6 +3,10 @@ using POSRestWebPlateform.Model;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IMenuCatagoryRepository : IRepository<MenuCatagory>
+    {
+    }
+
     /// <summary>
     /// Menu category repository; all behavior comes from RepositoryBase&lt;MenuCatagory&gt; with no
     /// overrides.

@@ -3,6 +3,10 @@ using POSRestWebPlateform.Model;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IMenuRepository : IRepository<Menu>
+    {
+    }
+
     /// <summary>
     /// Menu repository; all operations come from RepositoryBase&lt;Menu&gt; unchanged.
     /// </summary>

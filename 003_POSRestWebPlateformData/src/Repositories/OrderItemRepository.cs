@@ -4,6 +4,11 @@ using System.Collections.Generic;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IOrderItemRepository : IRepository<OrderItem>
+    {
+        void DeleteRange(IEnumerable<OrderItem> OrderItem);
+    }
+
     public class OrderItemRepository : RepositoryBase<OrderItem>, IOrderItemRepository
     {
         public OrderItemRepository(IDbFactory dbFactory) : base(dbFactory)

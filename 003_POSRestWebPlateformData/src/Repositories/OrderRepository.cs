@@ -3,6 +3,10 @@ using POSRestWebPlateform.Model;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IOrderRepository : IRepository<Order>
+    {
+    }
+
     /// <summary>
     /// Order repository; all operations come from RepositoryBase&lt;Order&gt; with no additions.
     /// </summary>

@@ -3,6 +3,10 @@ using POSRestWebPlateform.Model;
 
 namespace POSRestWebPlateform.Data.Repositories
 {
+    public interface IUserRepository : IRepository<User>
+    {
+    }
+
     /// <summary>
     /// User repository; all operations come from RepositoryBase&lt;User&gt; unchanged.
     /// </summary>

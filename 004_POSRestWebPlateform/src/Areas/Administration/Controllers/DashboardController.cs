@@ -5,7 +5,7 @@ using POSRestWebPlateform.Model;
 using POSRestWebPlateform.Plumbing.Provider;
 using POSRestWebPlateform.Service;
 using POSRestWebPlateform.Utils;
-using POSRestWebPlateform.Utils.ENUMS;
+using static POSRestWebPlateform.Utils.ENUMS;
 using POSRestWebPlateform.ViewModels;
 using System;
 using System.Collections.Generic;

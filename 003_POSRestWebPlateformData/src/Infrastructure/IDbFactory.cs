@@ -1,0 +1,7 @@
+namespace POSRestWebPlateform.Data.Infrastructure
+{
+    public interface IDbFactory : System.IDisposable
+    {
+        POSRestWebEntities Init();
+    }
+}

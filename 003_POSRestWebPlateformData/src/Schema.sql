@@ -1,0 +1,102 @@
+-- The tables and columns that POSRestWebEntities maps (MariaDB / MySQL), and the roles the code names.
+CREATE TABLE Branches (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(150) NULL,
+  Code VARCHAR(50) NULL
+);
+
+CREATE TABLE MenuCatagories (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(150) NULL,
+  BranchId INT NULL,
+  FOREIGN KEY (BranchId) REFERENCES Branches (Id)
+);
+
+CREATE TABLE Menus (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(150) NULL,
+  ImageUrl VARCHAR(500) NULL,
+  Price DECIMAL(18,2) NOT NULL,
+  DesktopDBId INT NOT NULL,
+  MenuCatagoryId INT NOT NULL,
+  FOREIGN KEY (MenuCatagoryId) REFERENCES MenuCatagories (Id)
+);
+
+CREATE TABLE DailySales (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  OpeningDate DATETIME NOT NULL,
+  OpeningCash DECIMAL(18,2) NOT NULL,
+  BranchId INT NOT NULL,
+  ClosingDate DATETIME NULL,
+  ClosingCash DECIMAL(18,2) NULL,
+  SaleAmount DECIMAL(18,2) NOT NULL,
+  IsOpen TINYINT(1) NOT NULL
+);
+
+CREATE TABLE `User` (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  UserName VARCHAR(256) NULL,
+  Email VARCHAR(256) NULL,
+  PasswordHash VARCHAR(500) NULL,
+  BranchId INT NULL,
+  UserType VARCHAR(50) NULL,
+  LastLogin DATETIME NULL,
+  FOREIGN KEY (BranchId) REFERENCES Branches (Id)
+);
+
+CREATE TABLE Role (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(256) NULL
+);
+
+CREATE TABLE UserRole (
+  UserId INT NOT NULL,
+  RoleId INT NOT NULL,
+  PRIMARY KEY (UserId, RoleId),
+  FOREIGN KEY (UserId) REFERENCES `User` (Id),
+  FOREIGN KEY (RoleId) REFERENCES Role (Id)
+);
+
+CREATE TABLE Orders (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  OrderNumber VARCHAR(50) NULL,
+  OrderPlateform VARCHAR(10) NULL,
+  OrderType VARCHAR(50) NULL,
+  OrderTypeNumber VARCHAR(150) NULL,
+  TableNumber INT NULL,
+  SubTotal DECIMAL(18,2) NOT NULL,
+  TotalAmount DECIMAL(18,2) NOT NULL,
+  DiscountType VARCHAR(20) NULL,
+  GstType VARCHAR(20) NULL,
+  Discount DECIMAL(18,2) NULL,
+  DeliveryFee DECIMAL(18,2) NULL,
+  Gst DECIMAL(18,2) NULL,
+  Paid DECIMAL(18,2) NULL,
+  ReturnAmount DECIMAL(18,2) NULL,
+  CustomerName VARCHAR(150) NULL,
+  CustomerPhone VARCHAR(20) NULL,
+  CustomerAddress VARCHAR(300) NULL,
+  PunchedById INT NULL,
+  DailySaleId INT NOT NULL,
+  BranchId INT NOT NULL,
+  BiilingDate DATETIME NOT NULL,
+  PunchedTime DATETIME NOT NULL,
+  PaidTime DATETIME NOT NULL,
+  FOREIGN KEY (PunchedById) REFERENCES `User` (Id),
+  FOREIGN KEY (DailySaleId) REFERENCES DailySales (Id),
+  FOREIGN KEY (BranchId) REFERENCES Branches (Id)
+);
+
+CREATE TABLE OrderItems (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  OrderId INT NOT NULL,
+  MenuId INT NOT NULL,
+  Quantity INT NOT NULL,
+  Price DECIMAL(18,2) NOT NULL,
+  TotalPrice DECIMAL(18,2) NOT NULL,
+  Comment VARCHAR(300) NULL,
+  FOREIGN KEY (OrderId) REFERENCES Orders (Id),
+  FOREIGN KEY (MenuId) REFERENCES Menus (Id)
+);
+
+INSERT INTO Role (Name) VALUES ('ADMINISTRATOR'), ('SUPERADMINISTRATOR'), ('Admins');
