@@ -18,9 +18,12 @@ namespace POSRestWebPlateform.Service
             this.OrderRepository = OrderRepository;
             this.unitOfWork = unitOfWork;
         }
+        /// <summary>
+        /// Includes "DailySale", which the dashboard filters on.
+        /// </summary>
         public IEnumerable<Order> GetAll()
         {
-            return OrderRepository.GetAll();
+            return OrderRepository.GetAll(new[] { "DailySale" });
         }
 
         /// <summary>
