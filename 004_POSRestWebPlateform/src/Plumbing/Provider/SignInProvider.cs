@@ -46,6 +46,8 @@ namespace POSRestWebPlateform.Plumbing.Provider
 
         public static void SignIn(HttpResponseBase response, ClaimsIdentity identity)
         {
+            // Mono reads the configured Timeout only here.
+            FormsAuthentication.Initialize();
             var userData = string.Join("\n", identity.Claims.Select(x => x.Type + "\t" + x.Value));
             var ticket = new FormsAuthenticationTicket(1, identity.Name, DateTime.Now, DateTime.Now.Add(FormsAuthentication.Timeout), false, userData);
             response.Cookies.Add(new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket)) { HttpOnly = true });
