@@ -158,6 +158,9 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
         public JsonResult ApiEditMenu(int Id, string Name, int CatagoryId, decimal Price)
         {
             Menu menu = menuService.GetById(Id);
+            menu.Name = Name;
+            menu.MenuCatagoryId = CatagoryId;
+            menu.Price = Price;
             menuService.Update(menu);
             menuService.Save();
             return Json(true);
