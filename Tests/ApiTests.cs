@@ -72,10 +72,11 @@ namespace POSRestWebPlateform.Tests
             Assert.Equal(new[] { "Mains", "Cold drinks" }, all.Select(x => (string)x["Name"]));
             Assert.Equal(new[] { f.Menu.Name, "Iced tea" }.OrderBy(x => x), ((System.Collections.ArrayList)all[0]["Items"]).Cast<Dictionary<string, object>>().Select(x => (string)x["Name"]).OrderBy(x => x));
 
+            // The fixture's category holds a dish that was ordered.
             Desktop().ApiDeleteMenu(menuId);
-            Desktop().ApiDeleteCatagory(catagoryId);
+            Desktop().ApiDeleteCatagory(f.Catagory.Id);
             Assert.Null(Read(s => s.Resolve<IMenuService>().GetById(menuId)));
-            Assert.Null(Read(s => s.Resolve<IMenuCatagoryService>().GetById(catagoryId)));
+            Assert.Equal(new[] { "Cold drinks" }, Read(s => s.Resolve<IMenuCatagoryService>().GetByBranch(f.Branch.Id).Select(x => x.Name)));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 -- The tables and columns that POSRestWebEntities maps (MariaDB / MySQL), and the roles the code names.
+-- Required relationships cascade on delete, as Entity Framework's conventions make them.
 CREATE TABLE Branches (
   Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   Name VARCHAR(150) NULL,
@@ -19,7 +20,7 @@ CREATE TABLE Menus (
   Price DECIMAL(18,2) NOT NULL,
   DesktopDBId INT NOT NULL,
   MenuCatagoryId INT NOT NULL,
-  FOREIGN KEY (MenuCatagoryId) REFERENCES MenuCatagories (Id)
+  FOREIGN KEY (MenuCatagoryId) REFERENCES MenuCatagories (Id) ON DELETE CASCADE
 );
 
 CREATE TABLE DailySales (
@@ -53,8 +54,8 @@ CREATE TABLE UserRole (
   UserId INT NOT NULL,
   RoleId INT NOT NULL,
   PRIMARY KEY (UserId, RoleId),
-  FOREIGN KEY (UserId) REFERENCES `User` (Id),
-  FOREIGN KEY (RoleId) REFERENCES Role (Id)
+  FOREIGN KEY (UserId) REFERENCES `User` (Id) ON DELETE CASCADE,
+  FOREIGN KEY (RoleId) REFERENCES Role (Id) ON DELETE CASCADE
 );
 
 CREATE TABLE Orders (
@@ -83,8 +84,8 @@ CREATE TABLE Orders (
   PunchedTime DATETIME NOT NULL,
   PaidTime DATETIME NOT NULL,
   FOREIGN KEY (PunchedById) REFERENCES `User` (Id),
-  FOREIGN KEY (DailySaleId) REFERENCES DailySales (Id),
-  FOREIGN KEY (BranchId) REFERENCES Branches (Id)
+  FOREIGN KEY (DailySaleId) REFERENCES DailySales (Id) ON DELETE CASCADE,
+  FOREIGN KEY (BranchId) REFERENCES Branches (Id) ON DELETE CASCADE
 );
 
 CREATE TABLE OrderItems (
@@ -95,8 +96,8 @@ CREATE TABLE OrderItems (
   Price DECIMAL(18,2) NOT NULL,
   TotalPrice DECIMAL(18,2) NOT NULL,
   Comment VARCHAR(300) NULL,
-  FOREIGN KEY (OrderId) REFERENCES Orders (Id),
-  FOREIGN KEY (MenuId) REFERENCES Menus (Id)
+  FOREIGN KEY (OrderId) REFERENCES Orders (Id) ON DELETE CASCADE,
+  FOREIGN KEY (MenuId) REFERENCES Menus (Id) ON DELETE CASCADE
 );
 
 INSERT INTO Role (Name) VALUES ('ADMINISTRATOR'), ('SUPERADMINISTRATOR'), ('Admins');
