@@ -47,6 +47,10 @@ namespace POSRestWebPlateform.Tests
             Assert.Equal("Asia/Karachi", dashboard.UserTimeZone);
             Assert.True(dashboard.RoleId > 0);
             Assert.Equal(f.Branch.Id, ((ViewResult)dashboard.Index()).ViewBag.BranchId);
+            var apis = browser.Open<DesktopApIsController>();
+            Assert.IsType<ViewResult>(apis.Index());
+            Assert.Equal(true, apis.AddOrder().Data);
+            Assert.Equal(true, apis.AddMenu().Data);
         }
 
         static List<T> Rows<T>(ActionResult result)

@@ -47,6 +47,13 @@ namespace POSRestWebPlateform.Tests
             Assert.Equal(a.Menu.Id, Cart(browser).Single().Id);
         }
 
+        [Fact]
+        public void AboutAndContactCarryTheirMessage()
+        {
+            Assert.Equal("Your application description page.", ((ViewResult)new Browser().Open<HomeController>().About()).ViewBag.Message);
+            Assert.Equal("Your contact page.", ((ViewResult)new Browser().Open<HomeController>().Contact()).ViewBag.Message);
+        }
+
         static List<MenuCartViewModel> Cart(Browser browser)
         {
             return (List<MenuCartViewModel>)((ViewResult)browser.Open<HomeController>().Cart()).Model;
