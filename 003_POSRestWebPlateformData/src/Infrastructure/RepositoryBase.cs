@@ -24,19 +24,13 @@ namespace POSRestWebPlateform.Data.Infrastructure
     /// </summary>
     public abstract class RepositoryBase<T> : IRepository<T> where T : class
     {
-        private POSRestWebEntities dataContext;
         private readonly IDbSet<T> dbSet;
 
-        protected IDbFactory DbFactory { get; private set; }
-
-        protected POSRestWebEntities DbContext
-        {
-            get { return dataContext ?? (dataContext = DbFactory.Init()); }
-        }
+        protected POSRestWebEntities DbContext { get; }
 
         protected RepositoryBase(IDbFactory dbFactory)
         {
-            DbFactory = dbFactory;
+            DbContext = dbFactory.Init();
             dbSet = DbContext.Set<T>();
         }
 
