@@ -1,10 +1,8 @@
 using Autofac;
 using Autofac.Core.Lifetime;
-using POSRestWebPlateform.Data;
 using POSRestWebPlateform.Data.Infrastructure;
 using POSRestWebPlateform.Model;
 using System;
-using System.Runtime.CompilerServices;
 
 namespace POSRestWebPlateform.Tests
 {
@@ -15,18 +13,6 @@ namespace POSRestWebPlateform.Tests
     public class Fixture
     {
         static readonly IContainer Container = MvcApplication.BuildContainer();
-
-        /// <summary>
-        /// Runs before any test. Under Mono the first System.Web object switches ConfigurationManager to
-        /// the web configuration, which lacks this assembly's connection string; EF keeps the settings it
-        /// read first, so it reads them here, before any test can touch System.Web.
-        /// </summary>
-        [ModuleInitializer]
-        internal static void ReadConnectionString()
-        {
-            using (var db = new POSRestWebEntities())
-                _ = db.Database.Connection;
-        }
 
         public static ILifetimeScope Scope()
         {
@@ -60,11 +46,4 @@ namespace POSRestWebPlateform.Tests
             }
         }
     }
-}
-
-namespace System.Runtime.CompilerServices
-{
-    /// <summary>Not in .NET Framework 4.8; the compiler takes it from here for Fixture's module initializer.</summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    sealed class ModuleInitializerAttribute : Attribute { }
 }
