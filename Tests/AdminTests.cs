@@ -69,6 +69,7 @@ namespace POSRestWebPlateform.Tests
                 Rows<Order>(new Browser().Open<DashboardController>().GetAllOrders(plateform, branch, type, start, end, day)).Select(x => x.Id);
             Assert.Equal(new[] { first.Order.Id, second.Order.Id }, orders("DESKTOP", null, null, null));
             Assert.Empty(orders("MOBILE", null, null, null));
+            Assert.Equal(new[] { first.Order.Id, second.Order.Id }, orders(null, null, null, null));
             Assert.Equal(new[] { second.Order.Id }, orders("", new DateTime(2025, 5, 11), null, null));
             Assert.Equal(new[] { first.Order.Id }, orders("", null, new DateTime(2025, 5, 11), null));
             Assert.Equal(new[] { first.Order.Id }, orders("", null, null, new DateTime(2025, 5, 10)));
@@ -89,6 +90,7 @@ namespace POSRestWebPlateform.Tests
             var row = Rows<OrderItem>(new Browser().Open<DashboardController>().GetAllKitchenReport("", f.Branch.Id, type, null, null, null)).Single();
             Assert.Equal(f.Menu.Name, row.Menu.Name);
             Assert.Equal(5, row.Quantity);
+            Assert.Equal(5, Rows<OrderItem>(new Browser().Open<DashboardController>().GetAllKitchenReport(null, f.Branch.Id, null, null, null, DateTime.Today)).Single().Quantity);
         }
     }
 }

@@ -34,19 +34,23 @@ namespace POSRestWebPlateform.Tests
         public void AddNewOrderCreatesItThenEditsItAndReplacesItsItems()
         {
             var f = new Fixture(DateTime.Today);
-            Func<string, string, FormCollection> form = (quantity, total) => new FormCollection(new NameValueCollection
+            Func<string, string, string, FormCollection> form = (quantity, total, day) => new FormCollection(new NameValueCollection
             {
                 { "BranchId", f.Branch.Id.ToString() }, { "DailySaleId", f.Sale.Id.ToString() }, { "OrderNumber", "77" },
                 { "OrderType", "TakeAway" }, { "CustomerName", "Ann" }, { "TotalAmount", total }, { "ItemRows", "2" },
+                { "DeliveryFee", total }, { "BilingDate", "2026-12-" + day },
                 { "MenuId[0]", f.Menu.Id.ToString() }, { "Quantity[0]", quantity }, { "Price[0]", "12.5" },
                 { "TotalPrice[0]", total }, { "Comment[0]", "hot" }, { "MenuId[1]", "" }
             });
-            Assert.Equal(true, Desktop().ApiAddNewOrder(form("2", "25")).Data);
-            Assert.Equal(true, Desktop().ApiAddNewOrder(form("4", "50")).Data);
+            Assert.Equal(true, Desktop().ApiAddNewOrder(form("2", "25", "01")).Data);
+            Assert.Equal(true, Desktop().ApiAddNewOrder(form("4", "50", "02")).Data);
+            Assert.Equal(false, Desktop().ApiAddNewOrder(form("x", "50", "02")).Data);
 
             var order = Read(s => s.Resolve<IOrderService>().GetByBranchNdailySale(f.Branch.Id, f.Sale.Id).Single(x => x.OrderNumber == "77"));
             Assert.Equal(50m, order.TotalAmount);
             Assert.Equal("DESKTOP", order.OrderPlateform);
+            Assert.Equal(50m, order.DeliveryFee);
+            Assert.Equal(new DateTime(2026, 12, 2), order.BiilingDate);
             var item = Read(s => s.Resolve<IOrderItemService>().GetByOrderId(order.Id).Single());
             Assert.Equal(4, item.Quantity);
             Assert.Equal("hot", item.Comment);

@@ -37,7 +37,7 @@ namespace POSRestWebPlateform.Tests
             Assert.Equal(false, browser.Open<HomeController>().AddToCart(a.Menu.Id, 0).Data);
             var line = Cart(browser).Single();
             Assert.Equal(3, line.Quantity);
-            Assert.Equal(36, line.Total);
+            Assert.Equal(37.5m, line.Total);
 
             browser.Open<HomeController>().SetBranch(b.Branch.Code);
             Assert.Empty(Cart(browser));

@@ -144,11 +144,9 @@ namespace POSRestWebPlateform.Controllers
             menuCartViewModel.Id = menu.Id;
             menuCartViewModel.Name = menu.Name;
             menuCartViewModel.Quantity = Quantity;
-            // The price is rounded to a whole number; for example 12.50 becomes 12 because Convert
-            // rounds halves to even.
-            menuCartViewModel.UnitPrice = Convert.ToInt32(menu.Price);
-            // For example 3 units at 12 gives a line total of 36; checked turns overflow into an
-            // exception.
+            menuCartViewModel.UnitPrice = menu.Price;
+            // For example 3 units at 12.50 give a line total of 37.50; an overflow throws an
+            // OverflowException.
             menuCartViewModel.Total = checked(Quantity * menuCartViewModel.UnitPrice);
             PutIntoCart(menuCartViewModel);
         }

@@ -8,7 +8,7 @@ namespace POSRestWebPlateform.ViewModels
         public int Id { get; set; }
         public string Name { get; set; }
         public int Quantity { get; set; }
-        public int UnitPrice { get; set; }
-        public int Total { get; set; }
+        public decimal UnitPrice { get; set; }
+        public decimal Total { get; set; }
     }
 }

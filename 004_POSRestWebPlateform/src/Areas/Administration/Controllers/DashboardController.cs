@@ -104,12 +104,12 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
                 }
             }
             var _orderList = orderService.GetAll().ToList();
-            // An empty Plateform or Type string means no filter on that field. A DailySale date
+            // An empty or missing Plateform or Type means no filter on that field. A DailySale date
             // with no matching session for the branch yields no orders at all, not all orders. The
             // filter runs in memory after loading every order, so the branch id only selects the
             // session, not the orders.
-            _orderList = _orderList.Where(x => (Plateform != "" ? x.OrderPlateform == Plateform : true)
-                                        && (Type != "" ? x.OrderType == Type : true)
+            _orderList = _orderList.Where(x => (!string.IsNullOrEmpty(Plateform) ? x.OrderPlateform == Plateform : true)
+                                        && (!string.IsNullOrEmpty(Type) ? x.OrderType == Type : true)
                                         && (StartDate.HasValue ? x.DailySale.OpeningDate.Date >= StartDate.Value.Date : true)
                                         && (EndDate.HasValue ? x.DailySale.OpeningDate.Date <= EndDate.Value.Date : true)
                                         && (DailySale.HasValue && DailySaleId != 0 ? x.DailySaleId == DailySaleId : DailySale.HasValue ? false : true)).ToList();
@@ -176,11 +176,11 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
                 }
             }
             var _orderItemList = orderItemService.GetAll().ToList();
-            // Same rules as GetAllOrders: empty Plateform or Type disables that filter, and a
+            // Same rules as GetAllOrders: an empty or missing Plateform or Type disables that filter, and a
             // DailySale date with no session for the branch empties the report. Dates compare
             // against the session opening date, by day only, inclusive at both ends.
-            _orderItemList = _orderItemList.Where(x => (Plateform != "" ? x.Order.OrderPlateform == Plateform : true)
-                                        && (Type != "" ? x.Order.OrderType == Type : true)
+            _orderItemList = _orderItemList.Where(x => (!string.IsNullOrEmpty(Plateform) ? x.Order.OrderPlateform == Plateform : true)
+                                        && (!string.IsNullOrEmpty(Type) ? x.Order.OrderType == Type : true)
                                         && (StartDate.HasValue ? x.Order.DailySale.OpeningDate.Date >= StartDate.Value.Date : true)
                                         && (EndDate.HasValue ? x.Order.DailySale.OpeningDate.Date <= EndDate.Value.Date : true)
                                         && (DailySale.HasValue && DailySaleId != 0 ? x.Order.DailySaleId == DailySaleId : DailySale.HasValue ? false : true)).ToList();

@@ -79,6 +79,8 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
                 order.Gst = OrderData.Gst;
                 order.DiscountType = OrderData.DiscountType;
                 order.Discount = OrderData.Discount;
+                order.DeliveryFee = OrderData.DeliveryFee;
+                order.BiilingDate = OrderData.BiilingDate;
                 orderService.Update(order);
                 orderService.Save();
                 AddOrderItems(formData, order, true);
@@ -98,7 +100,6 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
                 if (OldItems != null && OldItems.Count() > 0)
                 {
                     orderItemService.DeleteRange(OldItems);
-                    orderItemService.Save();
                 }
             }
             List<Menu> Menus = menuService.GetByBranchId(int.Parse(formData["BranchId"])).ToList();
@@ -109,9 +110,11 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
                 {
                     OrderItem newOrderItem = MakeOrderItem(formData, Menus, i, order.Id);
                     orderItemService.Create(newOrderItem);
-                    orderItemService.Save();
                 }
             }
+            // The old items go and the new ones come in one save, so an item that fails to parse
+            // leaves the order's items as they were.
+            orderItemService.Save();
         }
 
         [HttpPost]
