@@ -61,6 +61,7 @@ namespace POSRestWebPlateform.Tests
                 var item = items.GetAll().Single(x => x.OrderId == f.Order.Id);
                 Assert.Equal(f.Menu.Name, item.Menu.Name);
                 Assert.Equal(f.Sale.Id, item.Order.DailySale.Id);
+                Assert.Same(item, item.Order.OrderItems.Single());
                 items.Create(new OrderItem { OrderId = f.Order.Id, MenuId = f.Menu.Id, Quantity = 1 });
                 items.Save();
                 items.DeleteRange(items.GetByOrderId(f.Order.Id));

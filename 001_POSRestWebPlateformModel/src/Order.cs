@@ -48,10 +48,7 @@ namespace POSRestWebPlateform.Model
         public Branch Branch { get; set; }
         public User PunchedBy { get; set; }
         public DailySale DailySale { get; set; }
-        /// <summary>
-        /// IEnumerable is not a collection type Entity Framework maps as a navigation.
-        /// </summary>
-        public IEnumerable<OrderItem> OrderItems { get; set; }
+        public ICollection<OrderItem> OrderItems { get; set; }
 
 
     }
