@@ -90,7 +90,7 @@ namespace POSRestWebPlateform.Tests
             var row = Rows<OrderItem>(new Browser().Open<DashboardController>().GetAllKitchenReport("", f.Branch.Id, type, null, null, null)).Single();
             Assert.Equal(f.Menu.Name, row.Menu.Name);
             Assert.Equal(5, row.Quantity);
-            Assert.Equal(5, Rows<OrderItem>(new Browser().Open<DashboardController>().GetAllKitchenReport(null, f.Branch.Id, null, null, null, DateTime.Today)).Single().Quantity);
+            Assert.Equal(5, Rows<OrderItem>(new Browser().Open<DashboardController>().GetAllKitchenReport(null, f.Branch.Id, null, null, null, f.Sale.OpeningDate)).Single().Quantity);
         }
     }
 }
