@@ -14,6 +14,6 @@ fi
 [ "${2:-}" = fresh ] && $SQL -e "DROP DATABASE IF EXISTS $1"
 if ! $SQL -e "USE $1" 2>/dev/null; then
   $SQL -e "CREATE DATABASE $1; CREATE USER IF NOT EXISTS 'pos'@'127.0.0.1' IDENTIFIED BY 'pos'; GRANT ALL ON $1.* TO 'pos'@'127.0.0.1'"
-  $SQL "$1" < 003_POSRestWebPlateformData/src/Schema.sql
-  [ "${2:-}" = fresh ] || $SQL "$1" < 003_POSRestWebPlateformData/src/Seed.sql
+  $SQL "$1" < POSRestWebPlateform.Data/Schema.sql
+  [ "${2:-}" = fresh ] || $SQL "$1" < POSRestWebPlateform.Data/Seed.sql
 fi
