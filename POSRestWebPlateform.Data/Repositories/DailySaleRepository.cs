@@ -21,8 +21,7 @@ namespace POSRestWebPlateform.Data.Repositories
             // With To set, the range is inclusive at both ends and starts at midnight of From.
             // Without To, OpeningDate must equal From exactly, time included. The query runs only
             // when the result is enumerated.
-            IEnumerable<DailySale> ds = DbContext.DailySale.Where(x => x.BranchId == BranchId && (To != null ? (x.OpeningDate >= From.Date && x.OpeningDate <= To) : x.OpeningDate == From));
-            return ds;
+            return DbContext.DailySale.Where(x => x.BranchId == BranchId && (To != null ? (x.OpeningDate >= From.Date && x.OpeningDate <= To) : x.OpeningDate == From));
         }
     }
 }

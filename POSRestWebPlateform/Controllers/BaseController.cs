@@ -51,8 +51,8 @@ namespace POSRestWebPlateform.Controllers
         {
             get
             {
-                var Username = ((ClaimsIdentity)HttpContext.User.Identity).FindFirst("RoleName");
-                return Username.Value;
+                var roleName = ((ClaimsIdentity)HttpContext.User.Identity).FindFirst("RoleName");
+                return roleName.Value;
             }
         }
 

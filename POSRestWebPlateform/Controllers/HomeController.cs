@@ -118,7 +118,7 @@ namespace POSRestWebPlateform.Controllers
         {
             var cookie = Request.Cookies["WTR"];
             if (cookie != null && cookie["BranchCookie"] != null)
-                return Json(branchService.GetByCode(cookie["BranchCookie"].ToString()));
+                return Json(branchService.GetByCode(cookie["BranchCookie"]));
             else return Json(null);
         }
         [HttpPost]

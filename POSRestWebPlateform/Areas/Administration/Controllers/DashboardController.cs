@@ -70,11 +70,7 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
             // list is empty.
             foreach (var item in orderService.GetAll().Select(x => x.OrderType).Distinct())
             {
-                var OTL = new ENUMToList
-                {
-                    Name = item
-                };
-                OrderTypeList.Add(OTL);
+                OrderTypeList.Add(new ENUMToList { Name = item });
             }
             ViewData["OrderTypeList"] = OrderTypeList;
 
@@ -150,11 +146,7 @@ namespace POSRestWebPlateform.Areas.Administration.Controllers
             var OrderTypeList = new List<ENUMToList>();
             foreach (var item in orderService.GetAll().Select(x => x.OrderType).Distinct())
             {
-                var OTL = new ENUMToList
-                {
-                    Name = item
-                };
-                OrderTypeList.Add(OTL);
+                OrderTypeList.Add(new ENUMToList { Name = item });
             }
             ViewData["OrderTypeList"] = OrderTypeList;
             ViewData["PlateformList"] = Enum.GetValues(typeof(Plateform)).Cast<Plateform>().Select(t => new ENUMToList { Id = (int)t, Name = t.ToString().Replace('_', ' ') }).ToList();
